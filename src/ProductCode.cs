@@ -533,7 +533,7 @@ namespace DllProductCodeGenerator
 
                 //Get information of module permission
                 XmlNodeList nodeLists = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_MODULEPERMISSIONS));
-                foreach (XmlNode node in nodeList)
+                foreach (XmlNode node in nodeLists)
                 {
                     XmlNodeList moduleList = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_MODULE));
                     foreach (XmlNode module in moduleList)
