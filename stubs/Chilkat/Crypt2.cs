@@ -1,4 +1,7 @@
-// Stand-in for Chilkat's Crypt2 (the Chilkat component library is not served here): base64 encode and decode.
+// Stand-in for Chilkat's Crypt2 (the Chilkat component library is not served here): base64 encode and decode,
+// the one encoding the callers ask for; null where that fails.
+using System;
+
 namespace Chilkat
 {
     public class Crypt2
@@ -10,12 +13,27 @@ namespace Chilkat
 
         public string Encode(byte[] byteData, string encoding)
         {
-            return Licence.toText(byteData, encoding);
+            if (byteData == null || !string.Equals(encoding, "base64", StringComparison.OrdinalIgnoreCase))
+            {
+                return null;
+            }
+            return Convert.ToBase64String(byteData);
         }
 
         public byte[] Decode(string str, string encoding)
         {
-            return Licence.fromText(str, encoding);
+            if (str == null || !string.Equals(encoding, "base64", StringComparison.OrdinalIgnoreCase))
+            {
+                return null;
+            }
+            try
+            {
+                return Convert.FromBase64String(str);
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
         }
     }
 }

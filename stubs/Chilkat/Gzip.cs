@@ -19,7 +19,7 @@ namespace Chilkat
 
         public string InflateStringENC(string inStr, string charset, string encoding)
         {
-            byte[] compressed = Licence.fromText(inStr, encoding);
+            byte[] compressed = new Crypt2().Decode(inStr, encoding);
             if (compressed == null)
             {
                 return null;

@@ -48,7 +48,7 @@ namespace Chilkat
                     Array.Copy(plain, offset, block, 0, block.Length);
                     encrypted.Write(key.Encrypt(block, RSAEncryptionPadding.Pkcs1));
                 }
-                return Licence.toText(encrypted.ToArray(), EncodingMode);
+                return new Crypt2().Encode(encrypted.ToArray(), EncodingMode);
             }
             catch (Exception)
             {
@@ -58,7 +58,7 @@ namespace Chilkat
 
         public string DecryptStringENC(string str, bool bUsePrivateKey)
         {
-            byte[] encrypted = Licence.fromText(str, EncodingMode);
+            byte[] encrypted = new Crypt2().Decode(str, EncodingMode);
             int blockSize = key.KeySize / 8;
             if (encrypted == null || !bUsePrivateKey || encrypted.Length % blockSize != 0)
             {
