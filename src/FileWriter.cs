@@ -15,7 +15,7 @@ namespace DllProductCodeGenerator
         /// <param name="sContent">content</param>
         public void write2Text(String sFilename, String sContent)
         {
-            TextWriter tw = new StreamWriter(sFilename);
+            using TextWriter tw = new StreamWriter(sFilename);
             if (tw == null)
             {
                 return;
@@ -30,7 +30,7 @@ namespace DllProductCodeGenerator
         /// <param name="sFilename">name of file</param>
         public string readFileText(String sFilename)
         {
-            TextReader tr = new StreamReader(sFilename);
+            using TextReader tr = new StreamReader(sFilename);
             if (tr == null)
             {
                 return null;
