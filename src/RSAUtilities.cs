@@ -13,17 +13,17 @@ namespace DllProductCodeGenerator
         /// </summary>
         public KeyPair generateKeyPair()
         {
-            Gzip platformChecker = new Gzip();
+            Gzip gzip = new Gzip();
             bool success;
             ChilkatUnlocker.Chilkatunlocker unlocker = new ChilkatUnlocker.Chilkatunlocker();
-            success = unlocker.unlockComponent(platformChecker);
+            success = unlocker.unlockComponent(gzip);
             if (!success)
             {
                 return null;
             }
             KeyPair keyPair = new KeyPair();
-            keyPair.privateKey = platformChecker.InflateStringENC(unlocker.privateKey(), "windows-1252", "base64");
-            keyPair.publicKey = platformChecker.InflateStringENC(unlocker.publicKey(), "windows-1252", "base64");
+            keyPair.privateKey = gzip.InflateStringENC(unlocker.privateKey(), "windows-1252", "base64");
+            keyPair.publicKey = gzip.InflateStringENC(unlocker.publicKey(), "windows-1252", "base64");
             return keyPair;
         }
 
@@ -35,32 +35,32 @@ namespace DllProductCodeGenerator
         public string encode(String sData, String sPublicKey)
         {
             //encryption
-            Rsa publickKeyRsa = new Rsa();
+            Rsa publicKeyRsa = new Rsa();
 
-            ChilkatUnlocker.Chilkatunlocker unclocker = new ChilkatUnlocker.Chilkatunlocker();
+            ChilkatUnlocker.Chilkatunlocker unlocker = new ChilkatUnlocker.Chilkatunlocker();
             bool success;
-            success = unclocker.unlockComponent(publickKeyRsa);
+            success = unlocker.unlockComponent(publicKeyRsa);
             if (!success)
             {
                 return null;
             }
 
-            publickKeyRsa.EncodingMode = "base64";
-            publickKeyRsa.ImportPublicKey(sPublicKey);
+            publicKeyRsa.EncodingMode = "base64";
+            publicKeyRsa.ImportPublicKey(sPublicKey);
 
-            bool test = false;
+            bool usePrivateKey = false;
             string data = "";
-            publickKeyRsa.Charset = "utf-8";
-            data = publickKeyRsa.EncryptStringENC(sData, test);
+            publicKeyRsa.Charset = "utf-8";
+            data = publicKeyRsa.EncryptStringENC(sData, usePrivateKey);
             return data;
         }
 
         /// <summary>
         /// decode a string
         /// </summary>
-        /// <param name="sEnCodedData">the encoded string to be decoded</param>
+        /// <param name="sEncodedData">the encoded string to be decoded</param>
         /// <param name="privateKey">private key</param>
-        public string decode(String sEnCodedData, String privateKey)
+        public string decode(String sEncodedData, String privateKey)
         {
             //decryption
             Rsa privateKeyRsa = new Rsa();
@@ -76,10 +76,10 @@ namespace DllProductCodeGenerator
             privateKeyRsa.EncodingMode = "base64";
             privateKeyRsa.ImportPrivateKey(privateKey);
 
-            bool test = true;
+            bool usePrivateKey = true;
             string data = "";
             privateKeyRsa.Charset = "utf-8";
-            data = privateKeyRsa.DecryptStringENC(sEnCodedData, test);
+            data = privateKeyRsa.DecryptStringENC(sEncodedData, usePrivateKey);
             return data;
         }
 
