@@ -49,10 +49,8 @@ namespace DllProductCodeGenerator
             publicKeyRsa.ImportPublicKey(sPublicKey);
 
             bool usePrivateKey = false;
-            string data = "";
             publicKeyRsa.Charset = "utf-8";
-            data = publicKeyRsa.EncryptStringENC(sData, usePrivateKey);
-            return data;
+            return publicKeyRsa.EncryptStringENC(sData, usePrivateKey);
         }
 
         /// <summary>
@@ -77,10 +75,8 @@ namespace DllProductCodeGenerator
             privateKeyRsa.ImportPrivateKey(privateKey);
 
             bool usePrivateKey = true;
-            string data = "";
             privateKeyRsa.Charset = "utf-8";
-            data = privateKeyRsa.DecryptStringENC(sEncodedData, usePrivateKey);
-            return data;
+            return privateKeyRsa.DecryptStringENC(sEncodedData, usePrivateKey);
         }
 
         public string encodeLogo(byte[] bytes)
@@ -100,9 +96,7 @@ namespace DllProductCodeGenerator
                 return null;
             }
 
-            string strEncoded = encoderDecoder.Encode(bytes, "base64");
-
-            return strEncoded;
+            return encoderDecoder.Encode(bytes, "base64");
         }
 
         public byte[] decodeLogo(string encode)
@@ -118,9 +112,7 @@ namespace DllProductCodeGenerator
                 return null;
             }
 
-            byte[] byteDecoded = encoderDecoder.Decode(encode, "base64");
-
-            return byteDecoded;
+            return encoderDecoder.Decode(encode, "base64");
             
         }
     }
