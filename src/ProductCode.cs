@@ -305,7 +305,7 @@ namespace DllProductCodeGenerator
             }
             xmlWriter.WriteStartDocument();
 
-            xmlWriter.WriteDocType("ProductCode", null, null, ConstantValue.DTD_PRODUCTCODE);
+            xmlWriter.WriteDocType(ConstantValue.NAME_PRODUCTCODE, null, null, ConstantValue.DTD_PRODUCTCODE);
            
 
             //Write ProductCode
@@ -402,7 +402,7 @@ namespace DllProductCodeGenerator
             }
             xmlWriter.WriteEndElement();
 
-            CultureInfo dateFormat = new CultureInfo("fr-FR");
+            CultureInfo dateFormat = new CultureInfo(ConstantValue.DATEFORMAT);
 
             xmlWriter.WriteStartElement(ConstantValue.ELEMENT_VALIDDATE, "");
             xmlWriter.WriteStartElement(ConstantValue.ELEMENT_ISSUEDDATE, "");
@@ -549,7 +549,7 @@ namespace DllProductCodeGenerator
 
                 //Get dates
                 XmlNodeList nodeday = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_VALIDDATE));
-                CultureInfo dateFormat = new CultureInfo("fr-FR");
+                CultureInfo dateFormat = new CultureInfo(ConstantValue.DATEFORMAT);
                 foreach (XmlNode node in nodeday)
                 {
                     string sIssuedDate = node[ConstantValue.ELEMENT_ISSUEDDATE].InnerText;
