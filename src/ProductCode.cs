@@ -532,8 +532,8 @@ namespace DllProductCodeGenerator
                 }
 
                 //Get information of module permission
-                XmlNodeList nodeLists = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_MODULEPERMISSIONS));
-                foreach (XmlNode node in nodeLists)
+                XmlNodeList modulePermissionsNodes = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_MODULEPERMISSIONS));
+                foreach (XmlNode node in modulePermissionsNodes)
                 {
                     XmlNodeList moduleList = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_MODULE));
                     foreach (XmlNode module in moduleList)
@@ -548,9 +548,9 @@ namespace DllProductCodeGenerator
                 }
 
                 //Get dates
-                XmlNodeList nodeday = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_VALIDDATE));
+                XmlNodeList validDateNodes = root.SelectNodes(String.Format("//{0}", ConstantValue.ELEMENT_VALIDDATE));
                 CultureInfo dateFormat = new CultureInfo(ConstantValue.DATEFORMAT);
-                foreach (XmlNode node in nodeday)
+                foreach (XmlNode node in validDateNodes)
                 {
                     string sIssuedDate = node[ConstantValue.ELEMENT_ISSUEDDATE].InnerText;
                     if (productCode.isValidDate(sIssuedDate, dateFormat))
@@ -558,10 +558,10 @@ namespace DllProductCodeGenerator
                         productCode.issuedDate = Convert.ToDateTime(sIssuedDate, dateFormat);
                     }
 
-                    string sExpriedDate = node[ConstantValue.ELEMENT_EXPIREDDATE].InnerText;
-                    if (productCode.isValidDate(sExpriedDate, dateFormat))
+                    string sExpiredDate = node[ConstantValue.ELEMENT_EXPIREDDATE].InnerText;
+                    if (productCode.isValidDate(sExpiredDate, dateFormat))
                     {
-                        productCode.expiredDate = Convert.ToDateTime(sExpriedDate, dateFormat);
+                        productCode.expiredDate = Convert.ToDateTime(sExpiredDate, dateFormat);
                     }
                 }
 
